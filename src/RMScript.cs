@@ -190,13 +190,9 @@ public partial class RMScript : RandomMap
         RandomMap.SetTriggerEffectParamInt("Player", playerID, false);
     }
 
-    /// <summary>
-    /// This sends the same effect name as TriggerEffect_PlayerDestroyAllBuildings, so both helpers
-    /// do the same thing.
-    /// </summary>
     public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
     {
-        RandomMap.AddTriggerEffect("Player Destroy All Buildings");
+        RandomMap.AddTriggerEffect("Player Destroy All Units");
         RandomMap.SetTriggerEffectParamInt("Player", playerID, false);
     }
 
