@@ -1,13 +1,14 @@
 using System;
+using System.Collections.Generic;
 
 public partial class RMScript : RandomMap
 {
     /// <summary>
     /// Terrain data keyed by name; this file declares it but never reads or fills it.
     /// </summary>
-    public System.Collections.Generic.Dictionary<string, TerrainData> terrainList = new System.Collections.Generic.Dictionary<string, TerrainData>();
+    public Dictionary<string, TerrainData> terrainList = new Dictionary<string, TerrainData>();
 
-    public System.Collections.Generic.Dictionary<TerrainPickerRegionType, AnimalCollective> animalList = new System.Collections.Generic.Dictionary<TerrainPickerRegionType, AnimalCollective>();
+    public Dictionary<TerrainPickerRegionType, AnimalCollective> animalList = new Dictionary<TerrainPickerRegionType, AnimalCollective>();
 
 
     private Class playerGroupingClass = new Class("player Grouping");
@@ -150,11 +151,11 @@ public partial class RMScript : RandomMap
 
     private int m_MapSizeMultiplierL = 4;
 
-    public RMScript() : base()
+    public RMScript()
     {
     }
 
-    public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, RMScript.ModifyProtoUnitFields field, float delta)
+    public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, ModifyProtoUnitFields field, float delta)
     {
         // Without a relativity argument the delta is sent as "Absolute".
         TriggerEffect_ModifyProtounit(playerID, strUnit, field, delta, "Absolute");
@@ -165,7 +166,7 @@ public partial class RMScript : RandomMap
     /// AddTriggerEffect starts a new effect and the Set calls after it fill that effect's
     /// parameters, so they must come directly after it.
     /// </summary>
-    public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, RMScript.ModifyProtoUnitFields field, float delta, string strRelativity)
+    public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, ModifyProtoUnitFields field, float delta, string strRelativity)
     {
         RandomMap.AddTriggerEffect("Modify ProtoUnit");
         RandomMap.SetTriggerEffectParamInt("PlayerID", playerID, false);
@@ -448,10 +449,10 @@ public partial class RMScript : RandomMap
         // gives 2 * sqrt(12000) = 219 m; Large gives 2 * sqrt(32000) = 357 m.
         int tilesPerPlayer = m_PlayerTiles / 1;
         // The cast to int truncates toward zero.
-        int size = (int)(2.0 * Math.Sqrt((double)tilesPerPlayer));
+        int size = (int)(2.0 * Math.Sqrt(tilesPerPlayer));
         Info("Map size=" + size + "m x " + size + "m");
         // The size must be set before the map is initialized as land on the next lines.
-        RandomMap.SetMapSize((float)size, (float)size);
+        RandomMap.SetMapSize(size, size);
         GetTerrain(m_DefaultTerrain);
         // baseMix is used here, so GetTerrain must run first.
         RandomMap.InitializeAsLandWithMix(baseMix, 5f, 0f);
