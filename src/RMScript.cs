@@ -489,7 +489,7 @@ public partial class RMScript : RandomMap
         Constraint predatorVsPredator = new TypeDistanceConstraint("predator vs predator", this.predatorType, 50f);
         Constraint predatorVsForest = new ClassDistanceConstraint("predator vs forest", forest, 10f);
         Constraint berryVsBerry = new TypeDistanceConstraint("berry vs berry", "BerryBush", 40f);
-        Constraint cliffConstraint = new ClassDistanceConstraint("cliff vs " + nameof(cliff), cliff, 35f);
+        Constraint cliffConstraint = new ClassDistanceConstraint("cliff vs cliff", cliff, 35f);
         Constraint dangerousVsDangerous = new TypeDistanceConstraint("dangerous vs dangerous", this.dangerousType, 60f);
         Constraint dangerousVsForest = new ClassDistanceConstraint("dangerous vs forest", forest, 10f);
         // Keeps cliffs inside the middle 80% of the map on each axis.
@@ -526,9 +526,9 @@ public partial class RMScript : RandomMap
         UtilsGT_Init();
         RandomMap.SetStatusText("", 0.5f);
         int cliffCount = 5;
-        for (int k = 0; k < cliffCount; k++)
+        for (int i = 0; i < cliffCount; i++)
         {
-            Area cliffArea = new Area($"big cliff{k}");
+            Area cliffArea = new Area($"big cliff{i}");
             cliffArea.SetSize(0.075f, 0.075f);
             cliffArea.SetWarnFailure(false);
             cliffArea.SetCliffType(this.cliffType);
@@ -568,9 +568,9 @@ public partial class RMScript : RandomMap
         // Resets the streak left over from the cliff pass, so earlier failures do not cut the
         // forest pass short.
         this.m_FailCount = 0;
-        for (int l = 0; l < forestCount; l++)
+        for (int i = 0; i < forestCount; i++)
         {
-            Area forestArea = new Area($"forest{l}");
+            Area forestArea = new Area($"forest{i}");
             forestArea.SetWarnFailure(false);
             // Each forest is 250 to 350 tiles, independent of map size. Only the count scales: 10
             // forests on Standard.
@@ -631,7 +631,7 @@ public partial class RMScript : RandomMap
         // Rolled once, so every herd on the map gets the same size.
         int herdSize = RandomMap.RandInt(6, 8);
         // Starts at 1, so this makes 6*multiplier - 1 herds: 11 on Standard.
-        for (int m = 1; m < 6 * this.m_MapSizeMultiplier; m++)
+        for (int i = 1; i < 6 * this.m_MapSizeMultiplier; i++)
         {
             GenericHuntingArea genericHuntingArea = new GenericHuntingArea(this.region, this.huntableType, herdSize);
             genericHuntingArea.MainArea.AddConstraint(avoidPlayer);
@@ -644,10 +644,9 @@ public partial class RMScript : RandomMap
             genericHuntingArea.Place();
         }
         RandomMap.SetStatusText("", 0.83f);
-        int predatorCount = -1;
         ObjectDef predatorDef = new ObjectDef("predator");
         // Rolled once and used as the group size for every predator group.
-        predatorCount = RandomMap.RandInt(1, this.suggestedPredatorNum);
+        int predatorCount = RandomMap.RandInt(1, this.suggestedPredatorNum);
         predatorDef.AddItem(this.predatorType, predatorCount, 4f);
         predatorDef.SetMinDistance(0f);
         predatorDef.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
@@ -671,7 +670,7 @@ public partial class RMScript : RandomMap
         dangerousDef.AddConstraint(qts);
         // Starts at 1, so this places 3*multiplier - 1 single groups: 5 on Standard. Each call
         // places one group.
-        for (int n = 1; n < 3 * this.m_MapSizeMultiplier; n++)
+        for (int i = 1; i < 3 * this.m_MapSizeMultiplier; i++)
         {
             dangerousDef.PlaceAtLoc(0, 0.5f, 0.5f, 1);
         }
@@ -688,9 +687,8 @@ public partial class RMScript : RandomMap
         stragglerTreeDef.PlaceAtLoc(0, 0.5f, 0.5f, 20 * this.m_MapSizeMultiplier);
 
         RandomMap.SetStatusText("", 0.89f);
-        int berryCount = -1;
         ObjectDef berryDef = new ObjectDef("BerryBush");
-        berryCount = 3 * this.m_MapSizeMultiplier;
+        int berryCount = 3 * this.m_MapSizeMultiplier;
         berryDef.AddItem("BerryBush", 4, 3f);
         berryDef.SetMinDistance(0f);
         berryDef.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
