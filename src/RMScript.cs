@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public partial class RMScript : RandomMap
 {
     /// <summary>
-    /// Terrain data keyed by name; this file declares it but never reads or fills it.
+    /// Terrain sets keyed by name; GetTerrain fills it and reads the set it is given.
     /// </summary>
     public Dictionary<string, TerrainData> terrainList = new Dictionary<string, TerrainData>();
 
